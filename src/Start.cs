@@ -1,0 +1,4 @@
+internal static class Start
+{
+    private static void Main() => _SmallBasicProgram._Main();
+}

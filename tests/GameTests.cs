@@ -119,12 +119,15 @@ public sealed class GameTests : IClassFixture<RunningGame>
     public void StandingChargesToFourteenUpJumpsWithAClickAndGravityPullsBack()
     {
         game.StartRound();
-        decimal most = 0;
+        decimal most = 0, last = 0;
+        bool charged = false;
         game.WaitUntil(() =>
         {
-            most = Math.Max(most, game.Number("jump_power"));
-            return most == 14 && game.Number("jump_power") == 14;
-        }, "standing charges the jump power to 14");
+            decimal power = game.Number("jump_power");
+            charged |= power == last + 1.2m;
+            most = Math.Max(most, last = power);
+            return charged && most == 14 && power == 14;
+        }, "standing charges the jump power by 1.2 a frame to 14");
 
         var jump = game.Sound(sound => N(sound, "player_addy") < 0, "Up jumps with a click", () => game.Press(Keys.Up));
         game.Release(Keys.Up);
@@ -302,7 +305,7 @@ public sealed class GameTests : IClassFixture<RunningGame>
         game.Set("score", 0);
 
         game.StartRound();
-        game.WaitUntil(() => game.Number("jump_power") > 0, "the player stands");
+        game.WaitUntil(() => game.Number("jump_power") > 0 && game.Number("distance") % 20 == 5, "the player stands, the status bar drawn");
         game.Set("score", (double)(game.Number("hiscore") + 1000));
         string before = game.Text("gameoverinfo");
         game.Bring("player_y", 500, () => game.Text("gameoverinfo") != before, "the player falls out");

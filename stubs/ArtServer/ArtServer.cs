@@ -38,7 +38,17 @@ public static class ArtServer
             while (true)
             {
                 TcpClient client = listener.AcceptTcpClient();
-                ThreadPool.QueueUserWorkItem(_ => Answer(client, files));
+                ThreadPool.QueueUserWorkItem(_ =>
+                {
+                    try
+                    {
+                        Answer(client, files);
+                    }
+                    catch (IOException)
+                    {
+                        // The client went away before the answer; the others are still served.
+                    }
+                });
             }
         }) { IsBackground = true }.Start();
     }

@@ -156,15 +156,12 @@ namespace Microsoft.SmallBasic.Library
 
         private static Font FontOfSize(decimal size)
         {
-            lock (fonts)
+            if (!fonts.TryGetValue(size, out Font found))
             {
-                if (!fonts.TryGetValue(size, out Font found))
-                {
-                    found = new Font(FontFamily.GenericSansSerif, (float)size, GraphicsUnit.Pixel);
-                    fonts[size] = found;
-                }
-                return found;
+                found = new Font(FontFamily.GenericSansSerif, (float)size, GraphicsUnit.Pixel);
+                fonts[size] = found;
             }
+            return found;
         }
 
         private static Bitmap NewDrawing(decimal width, decimal height)

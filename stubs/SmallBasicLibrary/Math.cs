@@ -11,10 +11,7 @@ namespace Microsoft.SmallBasic.Library
         public static Primitive GetRandomNumber(Primitive maxNumber)
         {
             int max = System.Math.Max(1, (int)System.Math.Floor(Primitive.NumberOf(maxNumber)));
-            lock (random)
-            {
-                return random.Next(1, max + 1);
-            }
+            return random.Next(1, max + 1);
         }
 
         public static Primitive Round(Primitive number) => new Primitive(decimal.Round(Primitive.NumberOf(number), MidpointRounding.AwayFromZero));

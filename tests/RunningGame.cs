@@ -23,10 +23,9 @@ using Xunit;
 public sealed class RunningGame
 {
     private const BindingFlags Hidden = BindingFlags.NonPublic | BindingFlags.Static;
-    private static readonly Type Library = typeof(Primitive);
     private static readonly FieldInfo[] ProgramFields = typeof(_SmallBasicProgram).GetFields(Hidden);
 
-    private readonly object sync = Library.Assembly.GetType("Microsoft.SmallBasic.Library.GraphicsWindow").GetField("Sync", Hidden).GetValue(null);
+    private readonly object sync = typeof(GraphicsWindow).GetField("Sync", Hidden).GetValue(null);
     private readonly IDictionary shapes = (IDictionary)typeof(Shapes).GetField("named", Hidden).GetValue(null);
     private readonly List<Dictionary<string, Primitive>> sounds = new List<Dictionary<string, Primitive>>();
 
@@ -39,7 +38,7 @@ public sealed class RunningGame
         WaitForTitle();
     }
 
-    public Form Window => (Form)Library.Assembly.GetType("Microsoft.SmallBasic.Library.GraphicsWindow").GetField("Window", Hidden).GetValue(null);
+    public Form Window => (Form)typeof(GraphicsWindow).GetField("Window", Hidden).GetValue(null);
 
     public static decimal Number(Primitive value) =>
         decimal.TryParse(value?.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out decimal number) ? number : 0;
@@ -93,7 +92,7 @@ public sealed class RunningGame
     {
         lock (sync)
         {
-            var drawing = (Bitmap)Library.Assembly.GetType("Microsoft.SmallBasic.Library.GraphicsWindow").GetField("drawing", Hidden).GetValue(null);
+            var drawing = (Bitmap)typeof(GraphicsWindow).GetField("drawing", Hidden).GetValue(null);
             return drawing.GetPixel(x, y);
         }
     }

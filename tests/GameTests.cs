@@ -134,10 +134,9 @@ public sealed class GameTests : IClassFixture<RunningGame>
         Assert.Equal(-20, N(jump, "player_addy"));
         Assert.Equal(0, N(jump, "jump_power"));
         decimal x = N(jump, "player_x"), y = N(jump, "player_y");
+        decimal Block(string array, int i) => RunningGame.Number(Primitive.GetArrayValue(jump[array], i));
         Assert.Contains(Enumerable.Range(0, 16), i =>
-            RunningGame.Number(Primitive.GetArrayValue(jump["block_y"], i)) == y + 20
-            && x > RunningGame.Number(Primitive.GetArrayValue(jump["block_x"], i)) - 34
-            && x < RunningGame.Number(Primitive.GetArrayValue(jump["block_x"], i)) + RunningGame.Number(Primitive.GetArrayValue(jump["block_width"], i)));
+            Block("block_y", i) == y + 20 && x > Block("block_x", i) - 34 && x < Block("block_x", i) + Block("block_width", i));
 
         decimal speed = game.Number("player_addy");
         bool pulled = false;

@@ -92,18 +92,11 @@ namespace Microsoft.SmallBasic.Library
         public static void Hide() => OnWindow(w => w.Hide());
 
         /// <summary>Wipes the drawing and removes every shape.</summary>
-        public static void Clear()
+        public static void Clear() => Draw(graphics =>
         {
-            lock (Sync)
-            {
-                using (var graphics = Graphics.FromImage(drawing))
-                {
-                    graphics.Clear(Color.White);
-                }
-                Shapes.RemoveAll();
-            }
-            Changed = true;
-        }
+            graphics.Clear(Color.White);
+            Shapes.RemoveAll();
+        });
 
         public static void DrawText(Primitive x, Primitive y, Primitive text) => Draw(graphics =>
         {

@@ -199,8 +199,8 @@ public sealed class GameTests : IClassFixture<RunningGame>
         Assert.Equal(1, N(second, "wooser_status"));
         Assert.True(game.Visible(first["superjumpinfo"]));
         game.Set("submessage_count", 1);
-        game.WaitUntil(() => game.Number("submessage_count") < 0, "the message ends");
-        Assert.False(game.Visible(first["superjumpinfo"]));
+        game.WaitUntil(() => !game.Visible(first["superjumpinfo"]), "the banner goes");
+        Assert.Equal(-1, game.Number("submessage_count"));
         game.EndRound();
     }
 
@@ -222,12 +222,21 @@ public sealed class GameTests : IClassFixture<RunningGame>
             return falls;
         }, "a coin falls 4.5 a frame");
         Assert.True(seenAt >= start, "no coin before distance " + start);
-        decimal before = game.Number("score");
-        var chime = game.Sound(sound => N(sound, "submessage_count") == 150, "touching the coin chimes", poll: () =>
+        // The coin is lined up beside the player, clear of it, and moved onto it only after two
+        // frames, so that its value comes from where the game itself has it at the touch.
+        int beside = game.Number("player_x") > 200 ? 0 : 400;
+        decimal from = game.Number("distance");
+        game.WaitUntil(() =>
         {
-            game.Set("item_x", game.Get("player_x"));
+            game.Set("item_x", beside);
             game.Set("item_y", game.Get("player_y"));
-        });
+            return game.Number("distance") > from;
+        }, "the coin lines up beside the player");
+        from = game.Number("distance");
+        game.WaitUntil(() => game.Number("distance") >= from + 2, "two frames pass");
+        decimal before = game.Number("score");
+        var chime = game.Sound(sound => N(sound, "submessage_count") == 150, "touching the coin chimes",
+            poll: () => game.Set("item_x", game.Get("player_x")));
         Assert.True(N(chime, "score") >= before + N(chime, "tmpbonus"));
         return chime;
     }
@@ -238,9 +247,9 @@ public sealed class GameTests : IClassFixture<RunningGame>
         game.StartRound();
         TouchACoin(200);
         game.Press(Keys.Space);
-        game.WaitUntil(() => game.Number("wooser_status") == 2, "Space turns the player dark");
+        game.WaitUntil(() => game.ImageOf(game.Get("player_wooser")) == game.Loaded(game.Get("img1b")), "Space turns the player dark");
         game.Release(Keys.Space);
-        Assert.Same(game.Loaded(game.Get("img1b")), game.ImageOf(game.Get("player_wooser")));
+        Assert.Equal(2, game.Number("wooser_status"));
         Assert.True(game.Visible(game.Get("player_wooser")));
 
         var jump = game.Sound(sound => N(sound, "player_addy") < 0, "Up jumps with a click", () => game.Press(Keys.Up));
@@ -256,9 +265,9 @@ public sealed class GameTests : IClassFixture<RunningGame>
     {
         game.StartRound();
         game.WaitUntil(() => game.Number("jump_power") > 0, "the player stands");
-        game.Bring("distance", 500, () => game.Number("block_rank") == 2, "the rank rises to 2");
+        game.Bring("distance", 500, () => game.Number("messagedeletecount") > 0, "the speed up runs to its end");
+        Assert.Equal(2, game.Number("block_rank"));
         Assert.Equal(19, game.Number("block_count"));
-        Assert.InRange(game.Number("messagedeletecount"), 1, 100);
         Assert.Equal(480, game.Number("block_width", 0));
         Assert.Equal(2, game.Number("block_addy", 0));
         Assert.True(game.Visible(game.Item("block", 0)));

@@ -49,7 +49,7 @@ public sealed class RunningGame
 
     public string Text(string field) => Get(field)?.ToString() ?? "";
 
-    public decimal Number(string array, int index) => Number(Primitive.GetArrayValue(Get(array), index));
+    public decimal Number(string array, int index) => Number(Item(array, index));
 
     public Primitive Item(string array, int index) => Primitive.GetArrayValue(Get(array), index);
 

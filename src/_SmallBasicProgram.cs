@@ -440,7 +440,9 @@ internal sealed class _SmallBasicProgram {
                 while (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((i <= block_total))) {
                     block_x = Microsoft.SmallBasic.Library.Primitive.SetArrayValue((Microsoft.SmallBasic.Library.Primitive.GetArrayValue(block_x, i) + Microsoft.SmallBasic.Library.Primitive.GetArrayValue(block_addx, i)), block_x, i);
                     block_y = Microsoft.SmallBasic.Library.Primitive.SetArrayValue((Microsoft.SmallBasic.Library.Primitive.GetArrayValue(block_y, i) + Microsoft.SmallBasic.Library.Primitive.GetArrayValue(block_addy, i)), block_y, i);
-                    if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((Microsoft.SmallBasic.Library.Primitive.GetArrayValue(block_y, i) > ((Microsoft.SmallBasic.Library.Primitive)(480))))) {
+                    // Slots above block_count are not respawned here; the lost ground check drops
+                    // them.
+                    if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(Microsoft.SmallBasic.Library.Primitive.op_And((Microsoft.SmallBasic.Library.Primitive.GetArrayValue(block_y, i) > ((Microsoft.SmallBasic.Library.Primitive)(480))), (i <= block_count)))) {
                         if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((i == ((Microsoft.SmallBasic.Library.Primitive)(0))))) {
                             // Slot 0 is the wide floor. Instead of recycling it, it is parked far
                             // below the screen at 700 and its shape removed, so it stays gone
@@ -506,13 +508,12 @@ internal sealed class _SmallBasicProgram {
                                 }
                             }
                         }
-                        // This is inside the loop, so player_y is snapped progressively as better
-                        // candidates are found. The value left after the last slot is the highest
-                        // platform.
-                        if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((Microsoft.SmallBasic.Library.Primitive.op_And((player_y_tmp != ((Microsoft.SmallBasic.Library.Primitive)(999))), (boolland == ((Microsoft.SmallBasic.Library.Primitive)("True"))))))) {
-                            player_y = player_y_tmp;
-                        }
                         i = (i + ((Microsoft.SmallBasic.Library.Primitive)(1)));
+                    }
+                    // This is after the loop, so every slot is tested against the same feet and
+                    // player_y is snapped once, to the highest platform.
+                    if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((Microsoft.SmallBasic.Library.Primitive.op_And((player_y_tmp != ((Microsoft.SmallBasic.Library.Primitive)(999))), (boolland == ((Microsoft.SmallBasic.Library.Primitive)("True"))))))) {
+                        player_y = player_y_tmp;
                     }
                     before_jump_power = jump_power;
                     if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((boolland == ((Microsoft.SmallBasic.Library.Primitive)("True"))))) {
@@ -530,7 +531,7 @@ internal sealed class _SmallBasicProgram {
                     }
                     // lost ground check
                     if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((block_count < ((Microsoft.SmallBasic.Library.Primitive)(20))))) {
-                        // Slots from block_count upward that are found below the screen get their
+                        // Slots above block_count that are found below the screen get their
                         // geometry zeroed and their shapes removed. A zero width makes the landing
                         // test impossible for them.
                         i = block_count;
@@ -637,9 +638,9 @@ internal sealed class _SmallBasicProgram {
                     // The next trigger comes once distance exceeds 2*500, at 1001, and sets rank
                     // to floor(1001/500)+1 = 3.
                     block_rank = (Microsoft.SmallBasic.Library.Math.Floor((distance / ((Microsoft.SmallBasic.Library.Primitive)(500)))) + ((Microsoft.SmallBasic.Library.Primitive)(1)));
-                    // Fewer platform slots are kept as distance grows, with 8 as the floor. For
-                    // example, distance 1001 gives ceil(20 - 2.002) = 18, and from distance 6000
-                    // on the result is at or below 8.
+                    // Slots 0..block_count are kept, fewer as distance grows, with 8 as the floor.
+                    // For example, distance 1001 gives ceil(20 - 2.002) = 18, and from distance
+                    // 6000 on the result is at or below 8.
                     block_count = Microsoft.SmallBasic.Library.Math.Ceiling((((Microsoft.SmallBasic.Library.Primitive)(20)) - (distance / ((Microsoft.SmallBasic.Library.Primitive)(500)))));
                     if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((block_count < ((Microsoft.SmallBasic.Library.Primitive)(8))))) {
                         block_count = ((Microsoft.SmallBasic.Library.Primitive)(8));
@@ -736,6 +737,7 @@ internal sealed class _SmallBasicProgram {
                     item_y = (item_y + ((Microsoft.SmallBasic.Library.Primitive)(4.5)));
                     if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((item_y > ((Microsoft.SmallBasic.Library.Primitive)(480))))) {
                         Microsoft.SmallBasic.Library.Shapes.HideShape(item_shape);
+                        Microsoft.SmallBasic.Library.Shapes.Remove(item_shape);
                         item_available = ((Microsoft.SmallBasic.Library.Primitive)("False"));
                     }
                     changed_item_type = item_type;
@@ -773,6 +775,7 @@ internal sealed class _SmallBasicProgram {
                     tmpbonus = Microsoft.SmallBasic.Library.Math.Ceiling(tmpbonus);
                     score = (score + tmpbonus);
                     Microsoft.SmallBasic.Library.Shapes.HideShape(item_shape);
+                    Microsoft.SmallBasic.Library.Shapes.Remove(item_shape);
                     submessage_count = ((Microsoft.SmallBasic.Library.Primitive)(150));
                     // Only the first coin arms the power-up; coins taken while holding one only
                     // add (doubled) points.
@@ -789,6 +792,7 @@ internal sealed class _SmallBasicProgram {
             }
             // Runs once the player has fallen out.
             Microsoft.SmallBasic.Library.Shapes.HideShape(player_wooser);
+            Microsoft.SmallBasic.Library.Shapes.Remove(player_wooser);
             // The score bar is redrawn so the final score can raise hiscore before the next title
             // resets score.
             subscoreshow();
@@ -807,6 +811,7 @@ internal sealed class _SmallBasicProgram {
                     Microsoft.SmallBasic.Library.Shapes.Move(item_shape, item_x, item_y);
                     if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((item_y > ((Microsoft.SmallBasic.Library.Primitive)(480))))) {
                         Microsoft.SmallBasic.Library.Shapes.HideShape(item_shape);
+                        Microsoft.SmallBasic.Library.Shapes.Remove(item_shape);
                         item_available = ((Microsoft.SmallBasic.Library.Primitive)("False"));
                     }
                 }
@@ -837,9 +842,10 @@ internal sealed class _SmallBasicProgram {
                 j = (j + ((Microsoft.SmallBasic.Library.Primitive)(1)));
             }
             i = ((Microsoft.SmallBasic.Library.Primitive)(0));
-            // Hides slot indices 0..20, more than the 16 slots that are used.
+            // Hides and removes slot indices 0..20, more than the 16 slots that are used.
             while (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((i <= ((Microsoft.SmallBasic.Library.Primitive)(20))))) {
                 Microsoft.SmallBasic.Library.Shapes.HideShape(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(block, i));
+                Microsoft.SmallBasic.Library.Shapes.Remove(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(block, i));
                 i = (i + ((Microsoft.SmallBasic.Library.Primitive)(1)));
             }
             Microsoft.SmallBasic.Library.Program.Delay(((Microsoft.SmallBasic.Library.Primitive)(1000)));

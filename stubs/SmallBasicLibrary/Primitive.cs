@@ -40,7 +40,7 @@ namespace Microsoft.SmallBasic.Library
 
         public static implicit operator Primitive(string value) => new Primitive(value);
 
-        public static implicit operator Primitive(int value) => new Primitive((decimal)value);
+        public static implicit operator Primitive(int value) => new Primitive(value);
 
         public static implicit operator Primitive(double value) => new Primitive((decimal)value);
 

@@ -8,8 +8,8 @@ using Math = System.Math;
 using Xunit;
 
 /// <summary>
-/// One test a job of the game, each through _Main as it runs, from the title screen to the end
-/// of its round. Where a state comes only by chance in play, a test sets the program's fields
+/// One test for each part of play, each through _Main as it runs, from the title screen to the
+/// end of its round. Where a state comes only by chance in play, a test sets the program's fields
 /// that bring it about, and checks what the program's code did with it.
 /// </summary>
 public sealed class GameTests : IClassFixture<RunningGame>
@@ -18,7 +18,7 @@ public sealed class GameTests : IClassFixture<RunningGame>
 
     public GameTests(RunningGame game) => this.game = game;
 
-    private static decimal N(Dictionary<string, Primitive> snapshot, string field) => RunningGame.Number(snapshot[field]);
+    private static decimal Number(Dictionary<string, Primitive> snapshot, string field) => RunningGame.Number(snapshot[field]);
 
     [Fact]
     public void StartOpensTheFixedCentredWindowAndLoadsTheArtUpToTheTitleScreen()
@@ -129,11 +129,11 @@ public sealed class GameTests : IClassFixture<RunningGame>
             return charged && most == 14 && power == 14;
         }, "standing charges the jump power by 1.2 a frame to 14");
 
-        var jump = game.Sound(sound => N(sound, "player_addy") < 0, "Up jumps with a click", () => game.Press(Keys.Up));
+        var jump = game.Sound(sound => Number(sound, "player_addy") < 0, "Up jumps with a click", () => game.Press(Keys.Up));
         game.Release(Keys.Up);
-        Assert.Equal(-20, N(jump, "player_addy"));
-        Assert.Equal(0, N(jump, "jump_power"));
-        decimal x = N(jump, "player_x"), y = N(jump, "player_y");
+        Assert.Equal(-20, Number(jump, "player_addy"));
+        Assert.Equal(0, Number(jump, "jump_power"));
+        decimal x = Number(jump, "player_x"), y = Number(jump, "player_y");
         decimal Block(string array, int i) => RunningGame.Number(Primitive.GetArrayValue(jump[array], i));
         Assert.Contains(Enumerable.Range(0, 16), i =>
             Block("block_y", i) == y + 20 && x > Block("block_x", i) - 34 && x < Block("block_x", i) + Block("block_width", i));
@@ -183,20 +183,20 @@ public sealed class GameTests : IClassFixture<RunningGame>
         string normal = game.Text("player_wooser");
         var first = TouchACoin(200);
         decimal value = RunningGame.Number(Primitive.GetArrayValue(first["item_bonus"], first["item_type"]));
-        Assert.Equal(Math.Floor(N(first, "item_y") / 80), N(first, "item_type"));
-        Assert.Equal(value * 100, N(first, "tmpbonus"));
+        Assert.Equal(Math.Floor(Number(first, "item_y") / 80), Number(first, "item_type"));
+        Assert.Equal(value * 100, Number(first, "tmpbonus"));
         Assert.Equal("GET " + value * 100 + "pts ", first["submessage"].ToString());
-        Assert.Equal(150, N(first, "submessage_count"));
-        Assert.Equal(1, N(first, "wooser_status"));
+        Assert.Equal(150, Number(first, "submessage_count"));
+        Assert.Equal(1, Number(first, "wooser_status"));
         Assert.Same(game.Loaded(game.Get("img1a")), game.ImageOf(first["player_wooser"]));
         Assert.NotEqual(normal, first["player_wooser"].ToString());
         Assert.True(game.Visible(first["superjumpinfo"]));
 
         var second = TouchACoin(200);
         value = RunningGame.Number(Primitive.GetArrayValue(second["item_bonus"], second["item_type"]));
-        Assert.Equal(value * 200, N(second, "tmpbonus"));
+        Assert.Equal(value * 200, Number(second, "tmpbonus"));
         Assert.Equal("GET " + value * 100 + "pts  x2 BONUS!", second["submessage"].ToString());
-        Assert.Equal(1, N(second, "wooser_status"));
+        Assert.Equal(1, Number(second, "wooser_status"));
         Assert.True(game.Visible(first["superjumpinfo"]));
         game.Set("submessage_count", 1);
         game.WaitUntil(() => !game.Visible(first["superjumpinfo"]), "the banner goes");
@@ -235,9 +235,9 @@ public sealed class GameTests : IClassFixture<RunningGame>
         from = game.Number("distance");
         game.WaitUntil(() => game.Number("distance") >= from + 2, "two frames pass");
         decimal before = game.Number("score");
-        var chime = game.Sound(sound => N(sound, "submessage_count") == 150, "touching the coin chimes",
+        var chime = game.Sound(sound => Number(sound, "submessage_count") == 150, "touching the coin chimes",
             poll: () => game.Set("item_x", game.Get("player_x")));
-        Assert.True(N(chime, "score") >= before + N(chime, "tmpbonus"));
+        Assert.True(Number(chime, "score") >= before + Number(chime, "tmpbonus"));
         return chime;
     }
 
@@ -252,10 +252,10 @@ public sealed class GameTests : IClassFixture<RunningGame>
         Assert.Equal(2, game.Number("wooser_status"));
         Assert.True(game.Visible(game.Get("player_wooser")));
 
-        var jump = game.Sound(sound => N(sound, "player_addy") < 0, "Up jumps with a click", () => game.Press(Keys.Up));
+        var jump = game.Sound(sound => Number(sound, "player_addy") < 0, "Up jumps with a click", () => game.Press(Keys.Up));
         game.Release(Keys.Up);
-        Assert.Equal(-30, N(jump, "player_addy"));
-        Assert.Equal(0, N(jump, "wooser_status"));
+        Assert.Equal(-30, Number(jump, "player_addy"));
+        Assert.Equal(0, Number(jump, "wooser_status"));
         Assert.Same(game.Loaded(game.Get("img1")), game.ImageOf(jump["player_wooser"]));
         game.EndRound();
     }
